@@ -1,0 +1,47 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+using Java.Lang;
+
+namespace AndroidX.Browser.CustomTabs {
+	[global::Android.Runtime.Register ("androidx/browser/customtabs/EngagementSignalsCallback", DoNotGenerateAcw=true)]
+	internal class IEngagementSignalsCallbackInvoker : global::Java.Lang.Object, global::AndroidX.Browser.CustomTabs.IEngagementSignalsCallback {
+
+		static IntPtr java_class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+		static readonly JniPeerMembers _members = new XAPeerMembers ("androidx/browser/customtabs/EngagementSignalsCallback", typeof (IEngagementSignalsCallbackInvoker));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+		public static global::AndroidX.Browser.CustomTabs.IEngagementSignalsCallback GetObject (IntPtr g, JniHandleOwnership h)
+		{
+			return global::Java.Lang.Object.GetObject<global::AndroidX.Browser.CustomTabs.IEngagementSignalsCallback> (g, h);
+		}
+
+		static IntPtr Validate (IntPtr g)
+		{
+			if (!JNIEnv.IsInstanceOf (g, java_class_ref))
+				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+						JNIEnv.GetClassNameFromInstance (g), "androidx.browser.customtabs.EngagementSignalsCallback"));
+			return g;
+		}
+
+		IntPtr class_ref;
+		public IEngagementSignalsCallbackInvoker (IntPtr g, JniHandleOwnership h) : base (Validate (g), h)
+		{
+			var c = JNIEnv.GetObjectClass (Handle);
+			class_ref = JNIEnv.NewGlobalRef (c);
+			JNIEnv.DeleteLocalRef (c);
+		}
+	}
+}
