@@ -42,8 +42,15 @@ namespace Android.Runtime {
 		public static bool IsInstanceOf (IntPtr obj, IntPtr clazz) => JavaVM.Get (obj).Types.Contains (JavaVM.Get (clazz).Name);
 		public static string GetClassNameFromInstance (IntPtr obj) => JavaVM.Get (obj).Name.Replace ('/', '.');
 		public static IntPtr GetObjectClass (IntPtr obj) => JavaVM.FindClass (JavaVM.Get (obj).Name);
-		// Handles here stay valid for the whole run, so global and local references are the handle itself.
-		public static IntPtr NewGlobalRef (IntPtr obj) => obj;
+		// Handles here stay valid for the whole run, so global and local references are the handle itself;
+		// the VM counts the global ones that are not deleted yet.
+		public static IntPtr NewGlobalRef (IntPtr obj)
+		{
+			JavaVM.GlobalReferences++;
+			return obj;
+		}
+
+		public static void DeleteGlobalRef (IntPtr obj) => JavaVM.GlobalReferences--;
 		public static void DeleteLocalRef (IntPtr obj) {}
 	}
 
@@ -52,6 +59,9 @@ namespace Android.Runtime {
 
 		static readonly Dictionary<IntPtr, Entry> objects = new ();
 		static readonly Dictionary<string, IntPtr> classes = new ();
+
+		/// <summary>The global references that are made and not deleted yet: a VM's table, which can overflow.</summary>
+		public static int GlobalReferences { get; internal set; }
 
 		static IntPtr Add (Entry entry)
 		{
@@ -179,8 +189,10 @@ namespace Java.Lang {
 		protected virtual IntPtr ThresholdClass => JniPeerMembers.JniPeerType.PeerReference.Handle;
 		protected virtual Type ThresholdType => JniPeerMembers.ManagedPeerType;
 
-		// The table keeps every Java object for the run; there is no reference to release.
-		public void Dispose () {}
+		// The table keeps every Java object for the run; a subclass releases the references that it holds.
+		public void Dispose () => Dispose (true);
+
+		protected virtual void Dispose (bool disposing) {}
 
 		public static T? GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject =>
 			GetObject<T> (handle, transfer);

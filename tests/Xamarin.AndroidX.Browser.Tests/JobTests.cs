@@ -34,12 +34,16 @@ public class JobTests {
 	public void CSharpCallsAJavaSideEngagementSignalsCallback ()
 	{
 		var extras = new Bundle ();
+		var references = JavaVM.GlobalReferences;
 		var callback = Java.Lang.Object.GetObject<IEngagementSignalsCallback> (JavaObject ("com/example/Callback", "androidx/browser/customtabs/EngagementSignalsCallback"), JniHandleOwnership.DoNotTransfer)!;
 		callback.OnGreatestScrollPercentageIncreased (42, extras);
 		callback.OnSessionEnded (false, null);
 		callback.OnVerticalScrollEvent (true, extras);
 		Assert.Equal ("IEngagementSignalsCallbackInvoker", callback.GetType ().Name);
 		Assert.Equal ([[Greatest, 42, extras.Handle], [SessionEnded, false, IntPtr.Zero], [VerticalScroll, true, extras.Handle]], received);
+		// Disposing the invoker deletes the global reference that it took.
+		((IDisposable) callback).Dispose ();
+		Assert.Equal (references, JavaVM.GlobalReferences);
 	}
 
 	[Fact]

@@ -43,5 +43,13 @@ namespace AndroidX.Browser.CustomTabs {
 			class_ref = JNIEnv.NewGlobalRef (c);
 			JNIEnv.DeleteLocalRef (c);
 		}
+
+		protected override void Dispose (bool disposing)
+		{
+			if (class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (class_ref);
+			class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
 	}
 }
