@@ -23,25 +23,25 @@ namespace AndroidX.Browser.CustomTabs {
 		protected override global::System.Type ThresholdType {
 			get { return _members.ManagedPeerType; }
 		}
-		public static global::AndroidX.Browser.CustomTabs.IEngagementSignalsCallback GetObject (IntPtr g, JniHandleOwnership h)
+		public static global::AndroidX.Browser.CustomTabs.IEngagementSignalsCallback GetObject (IntPtr handle, JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<global::AndroidX.Browser.CustomTabs.IEngagementSignalsCallback> (g, h);
+			return global::Java.Lang.Object.GetObject<global::AndroidX.Browser.CustomTabs.IEngagementSignalsCallback> (handle, transfer);
 		}
 
-		static IntPtr Validate (IntPtr g)
+		static IntPtr Validate (IntPtr handle)
 		{
-			if (!JNIEnv.IsInstanceOf (g, java_class_ref))
+			if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
 				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
-						JNIEnv.GetClassNameFromInstance (g), "androidx.browser.customtabs.EngagementSignalsCallback"));
-			return g;
+						JNIEnv.GetClassNameFromInstance (handle), "androidx.browser.customtabs.EngagementSignalsCallback"));
+			return handle;
 		}
 
 		IntPtr class_ref;
-		public IEngagementSignalsCallbackInvoker (IntPtr g, JniHandleOwnership h) : base (Validate (g), h)
+		public IEngagementSignalsCallbackInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
 		{
-			var c = JNIEnv.GetObjectClass (Handle);
-			class_ref = JNIEnv.NewGlobalRef (c);
-			JNIEnv.DeleteLocalRef (c);
+			var local_class_ref = JNIEnv.GetObjectClass (Handle);
+			class_ref = JNIEnv.NewGlobalRef (local_class_ref);
+			JNIEnv.DeleteLocalRef (local_class_ref);
 		}
 
 		protected override void Dispose (bool disposing)
